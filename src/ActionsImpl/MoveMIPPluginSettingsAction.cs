@@ -18,9 +18,9 @@ namespace InstallCustomActions.ActionsImpl
 
         public static ActionResult Execute(Session session)
         {
-            // Stays Skip when neither location yields a move, so a missing file is not reported as
+            // Stays NotExecuted when neither location yields a move, so a missing file is not reported as
             // a failure.
-            ActionResult ret = ActionResult.Skip;
+            ActionResult ret = ActionResult.NotExecuted;
 
             try
             {

@@ -27,7 +27,7 @@ namespace InstallCustomActions.ActionsImpl
                 {
                     session.Log($"InstallCustomActions.ActionsImpl.ParseInstallComponentsParamsAction.Execute() -> Unknown BUNDLE_TYPE: { bundleType } -> EXIT.");
                     // Unknown bundle types are skipped, not failed, so the installer continues.
-                    return ActionResult.Skip;
+                    return ActionResult.NotExecuted;
                 }
 
                 string components = session[PROP_COMPONENTS];
@@ -37,7 +37,7 @@ namespace InstallCustomActions.ActionsImpl
                     session.Log("InstallCustomActions.ActionsImpl.ParseInstallComponentsParamsAction.Execute() -> Components variable not set -> EXIT.");
                     // "set_by_cbs" means no list was passed in, so existing checkbox defaults stay
                     // untouched.
-                    return ActionResult.Skip;
+                    return ActionResult.NotExecuted;
                 }
 
                 string selectedVms = session["VMS_PROFILE"];

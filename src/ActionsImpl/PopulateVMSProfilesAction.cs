@@ -29,7 +29,7 @@ namespace InstallCustomActions.ActionsImpl
                     )
                 {
                     session.Log($"InstallCustomActions.ActionsImpl.PopulateVMSProfilesAction.Execute() -> Unknown BUNDLE_TYPE: { bundleType } -> EXIT.");
-                    return ActionResult.Skip;
+                    return ActionResult.NotExecuted;
                 }
 
                 StringBuilder sb = new StringBuilder();

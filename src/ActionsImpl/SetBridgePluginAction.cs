@@ -22,7 +22,7 @@ namespace InstallCustomActions.ActionsImpl
                 if (vmsProfile == "set_by_cbs" || String.IsNullOrWhiteSpace(vmsProfile))
                 {
                     session.Log($"InstallCustomActions.ActionsImpl.SetBridgePluginAction.Execute() -> Unknown or empty VMS profile: { vmsProfile } - EXIT.");
-                    return ActionResult.Skip;
+                    return ActionResult.NotExecuted;
                 }
 
                 string ttVendor = session["TT_VENDOR"];

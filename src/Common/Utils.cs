@@ -88,7 +88,7 @@ namespace InstallCustomActions.Common
                 return;
             }
 
-            key.SetValue(name, value, registryValueKind);
+            key.SetValue(name, registryValueKind == RegistryValueKind.String ? value.ToString() : value, registryValueKind);
         }
 
         /// <summary>
