@@ -3,5 +3,5 @@
 set -e
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 source "$ROOT/stubs/env.sh"
-dotnet build -nologo -v q -clp:ErrorsOnly "$ROOT/examples/RunCustomAction" >&2
+build="$(dotnet build -nologo -v q "$ROOT/examples/RunCustomAction" 2>&1)" || { echo "$build" >&2; exit 1; }
 exec mono "$ROOT/examples/RunCustomAction/bin/Debug/net48/RunCustomAction.exe" "$@"
