@@ -349,6 +349,16 @@ static int codes_equal(const char *code, const WCHAR *wcode)
 	return equal;
 }
 
+/* The index of the product's line, with its version; -1 for an unknown product. */
+static int find_product(char **lines, const WCHAR *product_code, char *version)
+{
+	char upgrade[64], product[64];
+	for (int i = 0; lines && lines[i]; i++)
+		if (parse_product(lines[i], upgrade, product, version) && codes_equal(product, product_code))
+			return i;
+	return -1;
+}
+
 unsigned int MsiEnumRelatedProductsW(const WCHAR *upgrade_code, unsigned int reserved, unsigned int index, WCHAR *product_buf)
 {
 	if (!upgrade_code || reserved || !product_buf)
@@ -374,17 +384,14 @@ unsigned int MsiGetProductInfoW(const WCHAR *product_code, const WCHAR *property
 	if (!product_code || !property)
 		return ERROR_INVALID_PARAMETER;
 	char **lines = read_products();
-	char upgrade[64], product[64], version[64];
+	char version[64];
 	unsigned int result = ERROR_UNKNOWN_PRODUCT;
-	for (int i = 0; lines && lines[i]; i++) {
-		if (parse_product(lines[i], upgrade, product, version) && codes_equal(product, product_code)) {
-			result = ERROR_UNKNOWN_PROPERTY;
-			if (codes_equal("VersionString", property)) {
-				WCHAR *value = from_ascii(version);
-				result = copy_out(value, buf, cch);
-				free(value);
-			}
-			break;
+	if (find_product(lines, product_code, version) >= 0) {
+		result = ERROR_UNKNOWN_PROPERTY;
+		if (codes_equal("VersionString", property)) {
+			WCHAR *value = from_ascii(version);
+			result = copy_out(value, buf, cch);
+			free(value);
 		}
 	}
 	free_products(lines);
@@ -406,11 +413,8 @@ unsigned int MsiConfigureProductExW(const WCHAR *product_code, int level, int st
 	if (!product_code)
 		return ERROR_INVALID_PARAMETER;
 	char **lines = read_products();
-	char upgrade[64], product[64], version[64];
-	int index = -1;
-	for (int i = 0; lines && lines[i] && index < 0; i++)
-		if (parse_product(lines[i], upgrade, product, version) && codes_equal(product, product_code))
-			index = i;
+	char version[64];
+	int index = find_product(lines, product_code, version);
 	if (index >= 0 && state == INSTALLSTATE_ABSENT) {
 		FILE *f = fopen(getenv("MSI_PRODUCTS"), "w");
 		for (int i = 0; f && lines[i]; i++)
