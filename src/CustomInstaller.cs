@@ -85,13 +85,12 @@ namespace InstallCustomActions
             String vbProjDestination = Path.Combine(vsInstallDir, vbProjectTemplatesPath);
             String csProjDestination = Path.Combine(vsInstallDir, csProjectTemplatesPath);
 
-            // Project templates sit in their own Acropolis subfolder, so the whole folder is
-            // deleted recursively, unlike item templates, which share a folder with other packages
-            // and are removed file by file.
+            // Other Acropolis packages share the Acropolis project template folders, so, like item
+            // templates, project templates are removed file by file and the folders stay.
             if (Directory.Exists(vbProjDestination))
-                Directory.Delete(vbProjDestination, true);
+                DeleteTemplates(Directory.GetFiles(Path.Combine(targetDir, vbProjectTemplatesPath)), vbProjDestination);
             if (Directory.Exists(csProjDestination))
-                Directory.Delete(csProjDestination, true);
+                DeleteTemplates(Directory.GetFiles(Path.Combine(targetDir, csProjectTemplatesPath)), csProjDestination);
 
             base.Uninstall(savedState);
         }
@@ -150,7 +149,7 @@ namespace InstallCustomActions
         private String GetVSPath(String version)
         {
             String vsInstallDir = String.Empty;
-            RegistryKey vsKey = Registry.LocalMachine.OpenSubKey(String.Format(@"SOFTWARE\Microsoft\VisualStudio\{0}", version));
+            using RegistryKey vsKey = Registry.LocalMachine.OpenSubKey(String.Format(@"SOFTWARE\Microsoft\VisualStudio\{0}", version));
 
             if (vsKey == null)
                 throw new ApplicationException(String.Format("Unable to find the Visual Studio Registry Key for version: {0}", version));
@@ -173,7 +172,8 @@ namespace InstallCustomActions
             // Devenv /installvstemplates is necessary for the new templates to be shown in the IDE
             ProcessStartInfo dnPSI = GetDevEnvStartInfo();
             dnPSI.Arguments = "/installvstemplates";
-            Process.Start(dnPSI).WaitForExit();
+            using (Process devenv = Process.Start(dnPSI))
+                devenv.WaitForExit();
         }
 
         private void RegisterAssemblyFolders(String targetDir)

@@ -45,7 +45,7 @@ namespace InstallCustomActions.ActionsImpl
 					recordingServerName = '"' + recordingServerName + '"';
 				}
 
-				Utils.ExecuteCommand(session, "sc.exe", $"config {recordingServerName} start=auto", ProcessWindowStyle.Hidden);
+				Utils.ExecuteCommand(session, "sc.exe", $"config {recordingServerName} start= auto", ProcessWindowStyle.Hidden);
 				// reset= 0 never clears the failure count; the first two failures restart after
 				// 60000 ms (one minute), and the third takes no action after the same delay.
 				Utils.ExecuteCommand(session, "sc.exe", $"failure {recordingServerName} reset= 0 actions= restart/60000/restart/60000//60000", ProcessWindowStyle.Hidden);

@@ -67,11 +67,11 @@ namespace InstallCustomActions.Common
 
         //The LsaAddAccountRights function assigns one or more privileges to an account.
         [System.Runtime.InteropServices.DllImport("advapi32.dll", SetLastError = true)]
-        private static extern long LsaAddAccountRights(
+        private static extern uint LsaAddAccountRights(
             IntPtr PolicyHandle,
             IntPtr AccountSid,
             LSA_UNICODE_STRING[] UserRights,
-            long CountOfRights
+            uint CountOfRights
         );
 
 
@@ -105,7 +105,7 @@ namespace InstallCustomActions.Common
 
 
         [System.Runtime.InteropServices.DllImport("advapi32.dll")]
-        private static extern long LsaNtStatusToWinError(long status);
+        private static extern uint LsaNtStatusToWinError(uint status);
 
 
         /// <summary>
@@ -134,8 +134,9 @@ namespace InstallCustomActions.Common
 
             if (!LookupAccountName(string.Empty, accountName, sid, ref sidSize, domainName, ref nameSize, ref accountType))
             {
-                result = GetLastError();
+                result = System.Runtime.InteropServices.Marshal.GetLastWin32Error();
                 session.Log($"InstallCustomActions.Common.{nameof(LsaWrapper)}.{nameof(SetRight)}() -> {nameof(LookupAccountName)} failed, error code: {result}.");
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(sid);
                 return result;
             }
 
@@ -166,7 +167,7 @@ namespace InstallCustomActions.Common
             {
                 // LsaOpenPolicy return an NTSTATUS that is not a Windows Error code.The LsaNtStatusToWinError function converts an NTSTATUS code returned by the Local Security Authority(LSA) functions into the corresponding Windows error code.
                 session.Log($"InstallCustomActions.Common.{nameof(LsaWrapper)}.{nameof(SetRight)}() -> OpenPolicy failed, error code: {result}.");
-                FreeSid(sid);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(sid);
                 return result;
             }
 
@@ -188,7 +189,8 @@ namespace InstallCustomActions.Common
             // The policy handle is closed and the SID is released whether or not the add
             // succeeded, so the result is only returned after both have been released.
             LsaClose(policyHandle);
-            FreeSid(sid);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(sid);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(userRights[0].Buffer);
             
             return result;
         }

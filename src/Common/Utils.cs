@@ -80,7 +80,7 @@ namespace InstallCustomActions.Common
         public static void SetRegistryValue(Session session, RegistryHive registryHive, RegistryView registryView, RegistryValueKind registryValueKind, string path, string name, object value, bool overwrite)
         {
             session.Log($"InstallCustomActions.Common.{nameof(Utils)}.{nameof(SetRegistryValue)}() -> RegistryHive: {registryHive}, RegistryView: {registryView}, RegistryValueKind: {registryValueKind}, Path: {path}, Name: {name}, Value: {value}, Overwrite: {overwrite}.");
-            var key = RegistryKey.OpenBaseKey(registryHive, registryView).CreateSubKey(path, RegistryKeyPermissionCheck.ReadWriteSubTree);
+            using var key = RegistryKey.OpenBaseKey(registryHive, registryView).CreateSubKey(path, RegistryKeyPermissionCheck.ReadWriteSubTree);
             object regVal = key.GetValue(name);
             if (!overwrite && regVal != null)
             {
@@ -98,7 +98,7 @@ namespace InstallCustomActions.Common
         public static object GetRegistryValue(Session session, RegistryHive registryHive, RegistryView registryView, string path, string name)
         {
             session.Log($"InstallCustomActions.Common.{nameof(Utils)}.{nameof(GetRegistryValue)}() -> RegistryHive: {registryHive}, RegistryView: {registryView}, Path: {path}, Name: {name}.");
-            var key = RegistryKey.OpenBaseKey(registryHive, registryView).OpenSubKey(path, RegistryKeyPermissionCheck.ReadSubTree);
+            using var key = RegistryKey.OpenBaseKey(registryHive, registryView).OpenSubKey(path, RegistryKeyPermissionCheck.ReadSubTree);
             if (key == null)
             {
                 session.Log($"InstallCustomActions.Common.{nameof(Utils)}.{nameof(GetRegistryValue)}() -> Registry key '{path}' does not exist.");
@@ -126,8 +126,8 @@ namespace InstallCustomActions.Common
         public static void RenameRegistry(Session session, RegistryHive registryHive, RegistryView registryView, string sourceKey, string destKey)
         {
             session.Log($"InstallCustomActions.Common.{nameof(Utils)}.{nameof(RenameRegistry)}() -> RegistryHive: {registryHive}, RegistryView: {registryView}, Source key: {sourceKey}, Destination key: {destKey}.");
-            RegistryKey baseKey = RegistryKey.OpenBaseKey(registryHive, registryView);
-            RegistryKey sourceRegistry = baseKey.OpenSubKey(sourceKey, RegistryKeyPermissionCheck.ReadSubTree);
+            using RegistryKey baseKey = RegistryKey.OpenBaseKey(registryHive, registryView);
+            using RegistryKey sourceRegistry = baseKey.OpenSubKey(sourceKey, RegistryKeyPermissionCheck.ReadSubTree);
             if (sourceRegistry == null)
             {
                 session.Log($"InstallCustomActions.Common.{nameof(Utils)}.{nameof(RenameRegistry)}() ->  Source key '{sourceKey}' does not exist - EXIT.");
@@ -138,15 +138,15 @@ namespace InstallCustomActions.Common
             if (destinationRegistry != null)
             {
                 session.Log($"InstallCustomActions.Common.{nameof(Utils)}.{nameof(RenameRegistry)}() ->  Destination key '{destKey}' exists - EXIT.");
+                destinationRegistry.Close();
                 return;
             }
 
-            destinationRegistry = baseKey.CreateSubKey(destKey, RegistryKeyPermissionCheck.ReadWriteSubTree);
-
-            RecurseCopyKey(sourceRegistry, destinationRegistry);
+            using (destinationRegistry = baseKey.CreateSubKey(destKey, RegistryKeyPermissionCheck.ReadWriteSubTree))
+                RecurseCopyKey(sourceRegistry, destinationRegistry);
 
             // Get parent and delete renamed registry
-            var parent = GetParent(baseKey, sourceRegistry, RegistryKeyPermissionCheck.ReadWriteSubTree);
+            using var parent = GetParent(baseKey, sourceRegistry, RegistryKeyPermissionCheck.ReadWriteSubTree);
             if (parent != null)
             {
                 // The leaf name is taken from the text after the last backslash, so sourceKey must
@@ -167,8 +167,8 @@ namespace InstallCustomActions.Common
         public static void DeleteRegKeyIfEmpty(Session session, RegistryHive registryHive, RegistryView registryView, string regKey, string subKey)
         {
             session.Log($"InstallCustomActions.Common.{nameof(Utils)}.{nameof(DeleteRegKeyIfEmpty)}() -> RegistryHive: {registryHive}, RegistryView: {registryView}, Registry key: {regKey}, last sub-key: {subKey}.");
-            RegistryKey baseKey = RegistryKey.OpenBaseKey(registryHive, registryView);
-            RegistryKey registry = baseKey.OpenSubKey(regKey, RegistryKeyPermissionCheck.ReadSubTree);
+            using RegistryKey baseKey = RegistryKey.OpenBaseKey(registryHive, registryView);
+            using RegistryKey registry = baseKey.OpenSubKey(regKey, RegistryKeyPermissionCheck.ReadSubTree);
             if (registry == null)
             {
                 session.Log($"InstallCustomActions.Common.{nameof(Utils)}.{nameof(DeleteRegKeyIfEmpty)}() -> Registry key '{regKey}' is NULL.");
@@ -188,7 +188,7 @@ namespace InstallCustomActions.Common
             }
 
             // Get parent and delete the empty registry key
-            var parent = GetParent(baseKey, registry, RegistryKeyPermissionCheck.ReadWriteSubTree);
+            using var parent = GetParent(baseKey, registry, RegistryKeyPermissionCheck.ReadWriteSubTree);
             if (parent != null)
             {
                 parent.DeleteSubKey(subKey);
@@ -201,7 +201,7 @@ namespace InstallCustomActions.Common
 
         public static void ExecuteCommand(Session session, string executable, string argumets, ProcessWindowStyle processWindowStyle)
         {
-            Process p = new Process();
+            using Process p = new Process();
             p.StartInfo.FileName = executable;
             p.StartInfo.Arguments = argumets;
             p.StartInfo.WindowStyle = processWindowStyle;
@@ -293,15 +293,15 @@ namespace InstallCustomActions.Common
         {
             foreach (string valueName in sourceKey.GetValueNames())
             {
-                object objValue = sourceKey.GetValue(valueName);
+                object objValue = sourceKey.GetValue(valueName, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
                 var regValKind = sourceKey.GetValueKind(valueName);
                 destinationKey.SetValue(valueName, objValue, regValKind);
             }
 
             foreach (string sourceSubKeyName in sourceKey.GetSubKeyNames())
             {
-                var sourceSubkey = sourceKey.OpenSubKey(sourceSubKeyName);
-                var destSubKey = destinationKey.CreateSubKey(sourceSubKeyName);
+                using var sourceSubkey = sourceKey.OpenSubKey(sourceSubKeyName);
+                using var destSubKey = destinationKey.CreateSubKey(sourceSubKeyName);
                 RecurseCopyKey(sourceSubkey, destSubKey);
             }
         }

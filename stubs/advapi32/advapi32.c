@@ -1,11 +1,13 @@
 /*
- * Stand-in for the LSA account-rights policy of advapi32.dll (and kernel32's GetLastError),
+ * Stand-in for the LSA account-rights policy of advapi32.dll,
  * built as libadvapi32.so for Mono, with the functions LsaWrapper imports as it declares them.
  * Accounts are this machine's local accounts (getpwnam); an account's SID is the one Samba gives
  * a Unix user, S-1-22-1-<uid>. Rights given are kept in the text file named by LSA_POLICY, a line
- * "<SID> <right>" each, once.
+ * "<SID> <right>" each, once. A failed lookup sets its error code in errno, which is where Mono
+ * reads the last error of a call declared with SetLastError.
  */
 #include <ctype.h>
+#include <errno.h>
 #include <pwd.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -28,13 +30,6 @@ typedef struct {
 	uint16_t MaximumLength;
 	uint16_t *Buffer;
 } LSA_UNICODE_STRING;
-
-static __thread int last_error;
-
-int GetLastError(void)
-{
-	return last_error;
-}
 
 /* S-1-22-1-<uid>: revision, sub-authority count, identifier authority (6 bytes, big-endian), sub-authorities. */
 static void make_sid(unsigned char *sid, uint32_t uid)
@@ -78,7 +73,7 @@ int LookupAccountName(const char *system, const char *account, unsigned char *si
 	name = name ? name + 1 : account;
 	struct passwd *pw = name ? getpwnam(name) : NULL;
 	if (!pw || !sid_size || !domain_size) {
-		last_error = pw ? ERROR_INVALID_PARAMETER : ERROR_NONE_MAPPED;
+		errno = pw ? ERROR_INVALID_PARAMETER : ERROR_NONE_MAPPED;
 		return 0;
 	}
 	/* A local account's domain is the computer's name. */
@@ -89,7 +84,7 @@ int LookupAccountName(const char *system, const char *account, unsigned char *si
 	if (!sid || *sid_size < SID_SIZE || !domain || *domain_size < host_size) {
 		*sid_size = SID_SIZE;
 		*domain_size = host_size;
-		last_error = ERROR_INSUFFICIENT_BUFFER;
+		errno = ERROR_INSUFFICIENT_BUFFER;
 		return 0;
 	}
 	make_sid(sid, (uint32_t)pw->pw_uid);
@@ -115,15 +110,15 @@ uint32_t LsaOpenPolicy(LSA_UNICODE_STRING *system, void *attributes, int access,
 	return 0;
 }
 
-int64_t LsaClose(void *policy)
+uint32_t LsaClose(void *policy)
 {
 	free(policy);
 	return 0;
 }
 
-int64_t LsaNtStatusToWinError(int64_t status)
+uint32_t LsaNtStatusToWinError(uint32_t status)
 {
-	switch ((uint32_t)status) {
+	switch (status) {
 	case 0:
 		return 0;
 	case (uint32_t)STATUS_ACCESS_DENIED:
@@ -136,12 +131,12 @@ int64_t LsaNtStatusToWinError(int64_t status)
 }
 
 /* Records each right for the SID in the policy file, unless it is there already. */
-int64_t LsaAddAccountRights(const char *policy, const unsigned char *sid, const LSA_UNICODE_STRING *rights, int64_t count)
+uint32_t LsaAddAccountRights(const char *policy, const unsigned char *sid, const LSA_UNICODE_STRING *rights, uint32_t count)
 {
 	char sid_text[64];
 	if (!policy || !sid_to_string(sid, sid_text, sizeof(sid_text)) || !rights || count < 1)
 		return STATUS_INVALID_PARAMETER;
-	for (int64_t r = 0; r < count; r++) {
+	for (uint32_t r = 0; r < count; r++) {
 		char entry[512], line[512];
 		size_t n = rights[r].Length / 2, o = strlen(sid_text) + 1;
 		snprintf(entry, sizeof(entry), "%s ", sid_text);

@@ -26,18 +26,14 @@ public static class ServiceControl
         if (args.Length < 2 || (args[0] != "config" && args[0] != "failure"))
             return Usage();
 
-        // Options are written "name= value"; "name=value" is taken too.
+        // As on Windows, an option is written "name= value": the name ends with "=" and the value
+        // is the next argument, so "name=value" is refused.
         var options = new Dictionary<string, string>();
-        for (int i = 2; i < args.Length; i++)
+        for (int i = 2; i < args.Length; i += 2)
         {
-            int separator = args[i].IndexOf('=');
-            if (separator <= 0)
+            if (args[i].Length < 2 || !args[i].EndsWith("=") || i + 1 == args.Length)
                 return Usage();
-            string name = args[i].Substring(0, separator);
-            string value = args[i].Substring(separator + 1);
-            if (value.Length == 0 && i + 1 < args.Length)
-                value = args[++i];
-            options[name] = value;
+            options[args[i].Substring(0, args[i].Length - 1)] = args[i + 1];
         }
 
         using (RegistryKey service = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey(@"SYSTEM\CurrentControlSet\Services\" + args[1], true))

@@ -47,12 +47,15 @@ namespace InstallCustomActions.Tests
                 Assert.Equal(folder, File.ReadAllText(Path.Combine(ideDir, folder, "Acropolis.zip")));
             Assert.Equal(targetDir, Host.Value(@"Software\Microsoft\.NetFramework\AssemblyFolders\Acropolis", ""));
 
-            File.WriteAllText(Path.Combine(ideDir, "ItemTemplates/CSharp", "Other.zip"), "other");
+            // Templates of other packages, in the item and in the shared Acropolis project folders, stay.
+            string[] others = { Path.Combine(ideDir, "ItemTemplates/CSharp", "Other.zip"), Path.Combine(ideDir, "ProjectTemplates/CSharp/Acropolis", "Other.zip") };
+            foreach (string other in others)
+                File.WriteAllText(other, "other");
             Installer(targetDir, "9.0").Uninstall(new Hashtable());
 
-            Assert.Equal(new[] { Path.Combine(ideDir, "ItemTemplates/CSharp", "Other.zip") }, Directory.GetFiles(Path.Combine(ideDir, "ItemTemplates"), "*", SearchOption.AllDirectories));
-            Assert.False(Directory.Exists(Path.Combine(ideDir, "ProjectTemplates/VisualBasic/Acropolis")));
-            Assert.False(Directory.Exists(Path.Combine(ideDir, "ProjectTemplates/CSharp/Acropolis")));
+            string[] left = Directory.GetFiles(ideDir, "*", SearchOption.AllDirectories);
+            Array.Sort(left, StringComparer.Ordinal);
+            Assert.Equal(others, left);
             Assert.False(Host.KeyExists(@"Software\Microsoft\.NetFramework\AssemblyFolders\Acropolis"));
         }
 
