@@ -163,7 +163,7 @@ namespace InstallCustomActions
         [CustomAction]
         public static ActionResult CheckHAFramerowkIsInstalled(Session session)
         {
-            return CheckHAFramerowkIsInstalledAction.Execute(session);
+            return CheckHAFrameworkIsInstalledAction.Execute(session);
         }
 
     }

@@ -11,7 +11,7 @@ namespace InstallCustomActions.ActionsImpl
 	/// <summary>
 	/// Sets HA_FRAMEWORK_INSTALLED to "yes" when the hasvc service is installed.
 	/// </summary>
-	public static class CheckHAFramerowkIsInstalledAction
+	public static class CheckHAFrameworkIsInstalledAction
 	{
 		#region Private constants
 
@@ -25,21 +25,21 @@ namespace InstallCustomActions.ActionsImpl
 		{
 			try
 			{
-				session.Log("InstallCustomActions.ActionsImpl.CheckHAFramerowkIsInstalledAction.Execute() -> CheckHAFramerowkIsInstalledAction install custom action started...");
+				session.Log("InstallCustomActions.ActionsImpl.CheckHAFrameworkIsInstalledAction.Execute() -> CheckHAFrameworkIsInstalledAction install custom action started...");
 
 				if (Utils.CheckServicePresent(Constants.HASVC_SERVICE_NAME))
 				{
-					session.Log("InstallCustomActions.ActionsImpl.CheckHAFramerowkIsInstalledAction.Execute() -> Service '" + Constants.HASVC_SERVICE_NAME + "' found, HA framework is installed.");
+					session.Log("InstallCustomActions.ActionsImpl.CheckHAFrameworkIsInstalledAction.Execute() -> Service '" + Constants.HASVC_SERVICE_NAME + "' found, HA framework is installed.");
 					session[PROP_HA_FRAMEWORK_INSTALLED] = Constants.YES_VALUE;
 				}
 				else
 				{
-					session.Log("InstallCustomActions.ActionsImpl.CheckHAFramerowkIsInstalledAction.Execute() -> Service '" + Constants.HASVC_SERVICE_NAME + "' not found, HA framework is not installed.");
+					session.Log("InstallCustomActions.ActionsImpl.CheckHAFrameworkIsInstalledAction.Execute() -> Service '" + Constants.HASVC_SERVICE_NAME + "' not found, HA framework is not installed.");
 				}
 			}
 			catch (Exception ex)
 			{
-				session.Log("InstallCustomActions.ActionsImpl.CheckHAFramerowkIsInstalledAction.Execute() -> Error occurred, exception message: " + ex.Message + ".");
+				session.Log("InstallCustomActions.ActionsImpl.CheckHAFrameworkIsInstalledAction.Execute() -> Error occurred, exception message: " + ex.Message + ".");
 				return ActionResult.Failure;
 			}
 
