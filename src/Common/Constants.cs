@@ -47,11 +47,7 @@ namespace InstallCustomActions.Common
 		public const string VMS_PROFILE_SIEMENS = "Siemens";
 		public const string VMS_PROFILE_ALNET = "Alnet";
 		public const string VMS_PROFILE_AVIGILON_CONTROL_CENTER = "AvigilonControlCenter";
-		/// <summary>
-		/// The constant name is misspelled, but the value is spelled correctly and is what gets
-		/// stored.
-		/// </summary>
-		public const string VMS_PROFILE_AXIS_CAMER_STATION = "AxisCameraStation";
+		public const string VMS_PROFILE_AXIS_CAMERA_STATION = "AxisCameraStation";
 		public const string VMS_PROFILE_DIGIFORT = "Digifort";
 		public const string VMS_PROFILE_DIGITAL_WATCHDOG_DW_SPECTRUM = "DigitalWatchdogDWSpectrum";
 		public const string VMS_PROFILE_EXACQ_VISION = "ExacqVision";
