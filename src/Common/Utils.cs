@@ -59,9 +59,9 @@ namespace InstallCustomActions.Common
                 var relatedProducts = ProductInstallation.GetRelatedProducts(upgradeCode);
                 if (relatedProducts != null && relatedProducts.Count() > 0)
                 {
-                    ProductInstallation milestoneProduct = relatedProducts.First();
-                    session.Log($"InstallCustomActions.Common.{nameof(Utils)}.{nameof(CheckProductIsInstalled)}() -> Product '{productName}' found, version: {milestoneProduct.ProductVersion.ToString()}, upgrade code: {upgradeCode}.");
-                    return new Tuple<bool, string>(true, milestoneProduct.ProductVersion.ToString());
+                    ProductInstallation product = relatedProducts.First();
+                    session.Log($"InstallCustomActions.Common.{nameof(Utils)}.{nameof(CheckProductIsInstalled)}() -> Product '{productName}' found, version: {product.ProductVersion.ToString()}, upgrade code: {upgradeCode}.");
+                    return new Tuple<bool, string>(true, product.ProductVersion.ToString());
                 }
             }
             catch (Exception ex)
@@ -199,15 +199,15 @@ namespace InstallCustomActions.Common
 
         }
 
-        public static void ExecuteCommand(Session session, string executable, string argumets, ProcessWindowStyle processWindowStyle)
+        public static void ExecuteCommand(Session session, string executable, string arguments, ProcessWindowStyle processWindowStyle)
         {
             using Process p = new Process();
             p.StartInfo.FileName = executable;
-            p.StartInfo.Arguments = argumets;
+            p.StartInfo.Arguments = arguments;
             p.StartInfo.WindowStyle = processWindowStyle;
             p.Start();
             p.WaitForExit();
-            session.Log($"InstallCustomActions.Common.{nameof(Utils)}.{nameof(ExecuteCommand)}() -> Process: {executable}, args: {argumets}, exist code: {p.ExitCode}.");
+            session.Log($"InstallCustomActions.Common.{nameof(Utils)}.{nameof(ExecuteCommand)}() -> Process: {executable}, args: {arguments}, exist code: {p.ExitCode}.");
         }
 
         /// <summary>
@@ -313,9 +313,9 @@ namespace InstallCustomActions.Common
         /// </summary>
         private static RegistryKey GetParent(RegistryKey baseKey, RegistryKey regKey, RegistryKeyPermissionCheck permissionCheck)
         {
-            int index1 = regKey.Name.IndexOf("\\");
-            int index2 = regKey.Name.LastIndexOf("\\");
-            string subKey = regKey.Name.Substring(index1 + 1, index2 - index1);
+            int firstBackslash = regKey.Name.IndexOf("\\");
+            int lastBackslash = regKey.Name.LastIndexOf("\\");
+            string subKey = regKey.Name.Substring(firstBackslash + 1, lastBackslash - firstBackslash);
             return baseKey.OpenSubKey(subKey, permissionCheck);
         }
     }
