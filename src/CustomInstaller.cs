@@ -105,11 +105,10 @@ namespace InstallCustomActions
 
             foreach (String file in files)
             {
-                String fileToCopy = file;
-                String inTemp = Path.Combine(destination, Path.GetFileName(file));
+                String destinationFile = Path.Combine(destination, Path.GetFileName(file));
 
                 // Overwrite existing file                
-                File.Copy(fileToCopy, inTemp, true);
+                File.Copy(file, destinationFile, true);
             }
         }
 
@@ -118,11 +117,11 @@ namespace InstallCustomActions
         /// template is removed even if it came from elsewhere. File.Delete does not throw when the
         /// file is missing.
         /// </summary>
-        private void DeleteTemplates(String[] files, String source)
+        private void DeleteTemplates(String[] files, String destination)
         {
             foreach (String file in files)
             {
-                String fileToDelete = Path.Combine(source, Path.GetFileName(file));
+                String fileToDelete = Path.Combine(destination, Path.GetFileName(file));
 
                 File.Delete(fileToDelete);
             }
