@@ -19,7 +19,8 @@ namespace InstallCustomActions.ActionsImpl
 
 		/// <summary>
 		/// The property set for each server role, with the service names that role is installed
-		/// under; ConfigureTelemetryItemsAction looks for the same services.
+		/// under; ConfigureTelemetryItemsAction and FindEventServerServiceNameAction look for the same
+		/// services.
 		/// </summary>
 		public static readonly IDictionary<string, HashSet<string>> VmsServiceNames = new Dictionary<string, HashSet<string>>()
 		{

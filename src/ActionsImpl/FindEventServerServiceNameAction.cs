@@ -4,7 +4,6 @@ namespace InstallCustomActions.ActionsImpl
 
 	using Microsoft.Deployment.WindowsInstaller;
 	using System;
-	using System.Collections.Generic;
 	using InstallCustomActions.Common;
 
 	#endregion
@@ -29,9 +28,8 @@ namespace InstallCustomActions.ActionsImpl
 				session.Log("InstallCustomActions.ActionsImpl.FindEventServerServiceNameAction.Execute() -> FindEventServerServiceNameAction install custom action started...");
 
 				string eventServerName = "";
-				var vmsEventServerNames = new HashSet<string>() { Constants.EVENT_SERVER_NAME_MILESTONE, Constants.EVENT_SERVER_NAME_IDENTIV, Constants.EVENT_SERVER_NAME_MOBOTIX, Constants.EVENT_SERVER_NAME_SIEMENS };
 
-				if (!Utils.FindServiceName(vmsEventServerNames, out eventServerName))
+				if (!Utils.FindServiceName(DetectMilestoneApplicationsAction.VmsServiceNames["EVENT_SERVER_INSTALLED"], out eventServerName))
 				{
 					session.Log("InstallCustomActions.ActionsImpl.FindEventServerServiceNameAction.Execute() -> Unable to find Event Server service name - EXIT.");
 					return ActionResult.NotExecuted;
